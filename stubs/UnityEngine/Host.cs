@@ -34,7 +34,8 @@ namespace UnityEngine {
 		public static string typed, click;
 		/// <summary>What GUI.Label and GUILayout drew in the last frame.</summary>
 		public static List<string> labels = new List<string>();
-		public const float frame = 0.02f;
+		/// <summary>A power of two, so that whole seconds of frames add up exactly.</summary>
+		public const float frame = 1f / 64;
 
 		/// <summary>Key pressed and released in the next frame.</summary>
 		public static void Press(KeyCode key) { keys.Add(key); }
