@@ -12,10 +12,9 @@ public class EventCollider : MonoBehaviour {
 
 
     void OnTriggerEnter(Collider other) {
-		// A Player-tagged object lacking a BoostSpaceV method makes SendMessage report an error.
 		if(other.gameObject.tag == "Player")
         {
-            other.gameObject.SendMessage("BoostSpaceV");
+            other.gameObject.SendMessage("Boost");
         }
 	}
 

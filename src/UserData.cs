@@ -48,7 +48,7 @@ public class UserData : MonoBehaviour {
 		UserBestDistance = PlayerPrefs.GetInt("userbestdistance");
 		UserBestScore = PlayerPrefs.GetInt("userbestscore");
 		UserBestDestroys = PlayerPrefs.GetInt("userbestdestroys");
-		UserBestCoinCollect = PlayerPrefs.GetInt("userbestdestroys");
+		UserBestCoinCollect = PlayerPrefs.GetInt("userbestCoinCollect");
 
 	    // The base stats are rewritten from the inspector arrays on every Awake, so the inspector
 	    // always wins over saved base values. Each array needs at least 4 entries.
