@@ -150,10 +150,11 @@ public class JobTests : GameTest {
 	[Fact]
 	public void EnemyShipCanBeShotAfterFiveSeconds() {
 		GameObject ship = EnemyShip(0);
+		Host.Run(4.8f);
 		Scene.Touch(ship, "Bullet");
 		Host.Step();
 		Assert.True(ship);
-		Host.Run(5);
+		Host.Run(0.25f);
 		Scene.Touch(ship, "Bullet");
 		Host.Step();
 		Assert.False(ship);
