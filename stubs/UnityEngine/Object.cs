@@ -21,13 +21,13 @@ namespace UnityEngine {
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			// References into the original's own hierarchy point at the clone's counterparts, as in Unity.
-			foreach (Object copy in map.Values) {
-				for (Type t = copy.GetType(); copy is MonoBehaviour && t != typeof(MonoBehaviour); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
-						Object v = f.GetValue(copy) as Object;
-						if (v != null && map.ContainsKey(v)) f.SetValue(copy, map[v]);
-					}
-			}
+			foreach (Object copy in map.Values)
+				if (copy is MonoBehaviour)
+					for (Type t = copy.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+						foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
+							Object v = f.GetValue(copy) as Object;
+							if (v != null && map.ContainsKey(v)) f.SetValue(copy, map[v]);
+						}
 			return clone;
 		}
 
