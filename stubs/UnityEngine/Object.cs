@@ -164,6 +164,7 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>Positions are world positions, and rotation and eulerAngles are kept as set: nothing renders them.</summary>
 	public class Transform : Component {
 		internal List<Transform> children = new List<Transform>();
 		Transform parentT;
