@@ -516,7 +516,7 @@ public class ColliderWalls : MonoBehaviour
 		}
 		
 		//Debbug
-		if (Input.GetKeyUp(KeyCode.R)){
+		if (Debug.isDebugBuild && Input.GetKeyUp(KeyCode.R)){
 			// Erases every saved key, including coins, records and ship stats.
 			PlayerPrefs.DeleteAll();
 		}
@@ -564,6 +564,7 @@ public class ColliderWalls : MonoBehaviour
 					closest = i.transform;
 					DistanceReached = true;
 				}
+				}
 				if (closest){
 					if (transform.position.x > (closest.transform).position.x){
 						DistanceReached = false;
@@ -571,7 +572,6 @@ public class ColliderWalls : MonoBehaviour
 					// Steers only y and z toward the target and leaves x to the forward motion.
 					transform.position = Vector3.Lerp (transform.position, new Vector3(transform.position.x,closest.position.y,closest.position.z), Time.deltaTime * smooth);
 					}				
-				}
 			}
 		}
 	}	

@@ -23,7 +23,7 @@ public class EnemyLife : MonoBehaviour {
 		EnableToDestroy = false;
 
 		int RandomChoice = Random.Range(0,20);
-		if(RandomChoice == 0 && RandomChoice == 1){
+		if(RandomChoice == 0 || RandomChoice == 1){
 			InvokeRepeating("ReleaseMine",Random.Range(2,3),Random.Range(0.2f,0.2f));
 			transform.localScale = (transform.localScale * 2.0f);
 			Debug.Log("BOMBER");

@@ -142,9 +142,9 @@ public class UpgradeSPaceShipStats : MonoBehaviour {
 	void Update(){
 	
 	
-		// Holding M wipes every saved pref, including the name, records and upgrades, then sets
-		// both coin counts to 500000.
-		if(Input.GetKey(KeyCode.M))
+		// In a development build, holding M wipes every saved pref, including the name, records
+		// and upgrades, then sets both coin counts to 500000.
+		if(Debug.isDebugBuild && Input.GetKey(KeyCode.M))
 		{
 			PlayerPrefs.DeleteAll();
 			PlayerPrefs.SetInt("SimpleCoins",500000);

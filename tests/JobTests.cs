@@ -48,6 +48,11 @@ public class JobTests : GameTest {
 		Assert.Equal("400", Host.labels[1]);
 		Assert.Equal(3, Get<EnergyBar>("Bar2").valueCurrent);
 		Assert.Equal(4, Get<EnergyBar>("Bar1").valueCurrent);
+		Debug.isDebugBuild = false;
+		Host.Press(KeyCode.M);
+		Host.Step();
+		Assert.Equal(700, PlayerPrefs.GetInt("SimpleCoins"));
+		Debug.isDebugBuild = true;
 		Host.Press(KeyCode.M);
 		Host.Step();
 		Assert.Equal(500000, PlayerPrefs.GetInt("SimpleCoins"));
@@ -142,6 +147,11 @@ public class JobTests : GameTest {
 		Host.Step();
 		Assert.Equal("20", Text("_Score"));
 		Assert.Equal(1, Scene.Player.AchievementManager.Progress["Reckless III"]);
+		Debug.isDebugBuild = false;
+		Host.Press(KeyCode.R);
+		Host.Step();
+		Assert.Equal("Ann", PlayerPrefs.GetString("username"));
+		Debug.isDebugBuild = true;
 		Host.Press(KeyCode.R);
 		Host.Step();
 		Assert.Empty(PlayerPrefs.saved);
@@ -163,6 +173,11 @@ public class JobTests : GameTest {
 		Assert.Equal("20", Text("_Score"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LocalDestroyss"));
 		Assert.Equal(1, Scene.Player.AchievementManager.Progress["Red Baron VI"]);
+		GameObject bomber = EnemyShip(14);
+		Assert.Equal(new Vector3(2, 2, 2), bomber.transform.localScale);
+		Host.Run(10);
+		Assert.False(bomber);
+		Assert.True(GameObject.all.FindAll(g => g.name == "Mine(Clone)").Count > 30);
 	}
 
 	[Fact]

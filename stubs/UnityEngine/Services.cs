@@ -54,6 +54,8 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
+		/// <summary>The start runs as a development build, as the editor does; a released build has false.</summary>
+		public static bool isDebugBuild = true;
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
