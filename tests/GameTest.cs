@@ -14,6 +14,7 @@ public abstract class GameTest {
 	protected readonly StringWriter log = new StringWriter();
 
 	protected GameTest() {
+		Debug.isDebugBuild = true;
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetString("username", "Ann");
 		PlayerPrefs.SetInt("P04", 1);
