@@ -56,9 +56,7 @@ public class EnemyLife : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter (Collider other){
-		bool damaged = false;
-		if(other.tag == "Bullet" && EnableToDestroy == true && damaged == false){
-			damaged = true;
+		if(other.tag == "Bullet" && EnableToDestroy == true){
 			GameObject.Find("_AudioFx").GetComponent<AudioPlayerFx>().AudioPlayer(5);
 			GameObject goExp = Instantiate(Explosion,transform.position,Quaternion.identity) as GameObject;
 			goExp.transform.eulerAngles = GameObject.Find("_BoostHolder").transform.eulerAngles;
