@@ -566,7 +566,7 @@ public class ColliderWalls : MonoBehaviour
 				}
 				}
 				if (closest){
-					if (transform.position.x > (closest.transform).position.x){
+					if (transform.position.x > closest.position.x){
 						DistanceReached = false;
 					}
 					// Steers only y and z toward the target and leaves x to the forward motion.
