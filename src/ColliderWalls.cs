@@ -39,7 +39,7 @@ public class ColliderWalls : MonoBehaviour
 	public int SpeedLocalUp;
 	public int totalcost;
 	
-	bool enableincreeaseSpeed;
+	bool enableIncreaseSpeed;
 	public GameObject SpaceShipMesh;
 
 	int PowerCoinsEnable;
@@ -180,12 +180,12 @@ public class ColliderWalls : MonoBehaviour
 	/// </summary>
 	void IncreaseSpaceShipSpeed (){ //Increase spaceship speed after continue button. (to super fast)
 		Time.timeScale = 1;
-		enableincreeaseSpeed = true;
+		enableIncreaseSpeed = true;
 		// Runs 0.1 s after the 4 s tween ends, so the tween reaches SpeedLocal before Update stops
 		// copying. Invoke uses scaled time, so timeScale must already be 1 here.
 		Invoke("StopIncreaseSpeed", 4.1f);
 		// HOTween drives the SpeedLocalUp field by name toward SpeedLocal over 4 seconds. Update
-		// copies SpeedLocalUp into SpeedForward2 only while enableincreeaseSpeed is set.
+		// copies SpeedLocalUp into SpeedForward2 only while enableIncreaseSpeed is set.
 		TweenParms parms = new TweenParms().Prop("SpeedLocalUp", SpeedLocal).Ease(EaseType.Linear);
 		HOTween.To(this, 4, parms);
 	}
@@ -197,7 +197,7 @@ public class ColliderWalls : MonoBehaviour
 		// Resets to 0 so the next continue tweens up from 0 again. After this, SpeedForward2 keeps
 		// the last value Update copied into it.
 		SpeedLocalUp = 0;
-		enableincreeaseSpeed = false;
+		enableIncreaseSpeed = false;
 	}
 	
 	/// <summary>
@@ -526,7 +526,7 @@ public class ColliderWalls : MonoBehaviour
 		GameObject.Find("_ShieldBar").GetComponent<EnergyBar>().valueCurrent = MaxShield;
 		}
 		
-		if (enableincreeaseSpeed){
+		if (enableIncreaseSpeed){
 			GameObject.Find("_StageBuilder").GetComponent<StageBuilder>().SpeedForward2 = SpeedLocalUp;
 		}
 		
